@@ -34,8 +34,9 @@ namespace WebLauncher
 
         public static readonly string WEBLAUNCHER_OPTIONS_FILENAME = "Options.json";
         public static readonly Options Instance = new Options();
-        public readonly string JAVA_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"rennetia\launcher\java");
-        public readonly string LAUNCHER_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"rennetia\launcher\");
+        static Options() { }
+        public readonly string JAVA_PATH = Path.Combine(Program.SharedDir, "java");
+        public readonly string LAUNCHER_PATH = Program.SharedDir;
         public bool DirectConnection { get; set; }
         public bool UseSystemProxies { get; set; }
         public string? ProxyHostUrl { get; set; }
@@ -216,14 +217,14 @@ namespace WebLauncher
                 weblOptions.JavaOptions.Add(new JavaOption { Option = JAVAX_NET_SSL_TRUST_STORE, Value = options.SslTrustStore });
 
             // Only tokens starting with "-" are kept. Each one is stored as name plus value.
-            var split = options.OtherOptions.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var split = options.OtherOptions.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < split.Length; i++)
             {
                 if (split[i].StartsWith("-"))
                 {
                     // Example: "-Da=b=c" -> Option "-Da", Value "b=c". "-Da=" has no value part
                     // and is stored with an empty value.
-                    var otherArgs = split[i].Split('=', StringSplitOptions.RemoveEmptyEntries);
+                    var otherArgs = split[i].Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
                     if (otherArgs.Length > 1)
                     {
                         // ValidateUrl is kept in its own field. Reading puts it back into

@@ -431,7 +431,7 @@ namespace WebLauncher
         {
             // The log is looked up under the path in the text box, so an unsaved edit of that path
             // is used here.
-            string logFile = Path.Combine(tbOptionsPath.Text, "WebLauncher.log");
+            string logFile = Path.Combine(tbOptionsPath.Text, "weblauncher.log");
             if(!File.Exists(logFile))
             {
                 MessageBox.Show(Launcher.ResourceManager.GetString("MessageNoExistingLog"), Launcher.ResourceManager.GetString("CaptionNoExistingLog"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -240,7 +240,7 @@ internal static class Program
 
         try
         {
-            File.Move(serverlistFile, serverlist, true);
+            File.Move(serverlistFile, serverlist);
         }
         catch (Exception ex)
         {
@@ -318,7 +318,7 @@ internal static class Program
             // UserAppDataPath ends with the product version folder; cutting that many characters
             // from the end yields a per-user folder shared by all versions, so settings and the
             // server list survive updates.
-            _userDir = path[..^versionLength];
+            _userDir = path.Substring(0, path.Length - versionLength);
 
             // The derived folder is saved once, so later starts reuse it even when the product
             // version and thus the version-specific path change.
@@ -469,6 +469,7 @@ internal class ServerList
         Load();
     }
     public static readonly ServerList instance = new();
+    static ServerList() { }
     private FileInfo? dataFile;
 
     public string? lastUsedId;

@@ -1,0 +1,20 @@
+namespace WebLauncher.Properties
+{
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+
+        public static Settings Default
+        {
+            get { return defaultInstance; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string OptionsPath
+        {
+            get { return ((string)(this["OptionsPath"])); }
+            set { this["OptionsPath"] = value; }
+        }
+    }
+}
