@@ -40,7 +40,7 @@ namespace WebLauncher
                 Version newest = new(lines[0].Trim());
                 if (newest > Assembly.GetExecutingAssembly().GetName().Version)
                 {
-                    MessageBox.Show(string.Format(Launcher.ResourceManager.GetString("MessageUpdateAvailable")!, newest, lines.Length > 1 ? lines[1].Trim() : server.url),
+                    MessageBox.Show(string.Format(Launcher.ResourceManager.GetString("MessageUpdateAvailable")!, newest, lines[1].Trim()),
                         Launcher.ResourceManager.GetString("CheckUpdate"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
