@@ -9,7 +9,7 @@ Builds a site in a temporary folder and serves it on 127.0.0.1:
 
 Usage: python3 stubs/server.py [--port 8123] [--version 9.9.9]
 """
-import argparse, functools, http.server, os, re, subprocess, tempfile, zipfile
+import argparse, functools, http.server, os, re, shutil, subprocess, tempfile, zipfile
 
 here = os.path.dirname(os.path.abspath(__file__))
 parser = argparse.ArgumentParser()
@@ -41,4 +41,7 @@ with zipfile.ZipFile(os.path.join(site, "app", "1.0.zip"), "w") as z:
 
 print(f"Serving {site} on {base}", flush=True)
 handler = functools.partial(http.server.SimpleHTTPRequestHandler, directory=site)
-http.server.ThreadingHTTPServer(("127.0.0.1", args.port), handler).serve_forever()
+try:
+    http.server.ThreadingHTTPServer(("127.0.0.1", args.port), handler).serve_forever()
+finally:
+    shutil.rmtree(site)
