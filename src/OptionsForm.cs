@@ -169,9 +169,8 @@ namespace WebLauncher
             if(!Directory.Exists(tbOptionsPath.Text))
             {
                 MessageBox.Show($"Der Pfad ({tbOptionsPath.Text}) existiert nicht.{Environment.NewLine}Bitte geben Sie einen gültigen Pfad ein.", "Pfad nicht vorhanden.", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Clicking btnSave has already set DialogResult to OK, which would close the form
-                // after this handler. Abort replaces it so Form_Closing can tell that the close
-                // must be stopped.
+                // Setting DialogResult closes the dialog. Abort lets Form_Closing tell that this
+                // close must be stopped; only a valid path sets OK below.
                 this.DialogResult = System.Windows.Forms.DialogResult.Abort;
                 return;
             }
@@ -180,6 +179,7 @@ namespace WebLauncher
             Properties.Settings.Default.Save();
             // aktualisierte Einstellungen speichern
             SaveOptions();
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         private void SaveOptions()
@@ -530,7 +530,6 @@ namespace WebLauncher
             // btnSave
             // 
             this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnSave.Location = new System.Drawing.Point(268, 522);
             this.btnSave.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnSave.Name = "btnSave";
