@@ -49,6 +49,11 @@ internal static class Program
             PrepareDirectories();
             RedirectConsoleToLog();
 
+            // Runs before ServerList.instance is first touched, because the singleton loads
+            // serverlist.xml from UserDir when it is created; a list moved in afterwards would not
+            // be seen in this run.
+            CopyServerlistToUserDirIfNewer(SearchNewestServerlistXmlInUserDirSubDirectories(UserDir!));
+
             if (Options.Instance.Console is true)
             {
                 WriteConsole(_log);
@@ -56,11 +61,6 @@ internal static class Program
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-
-            // Runs before ServerList.instance is first touched, because the singleton loads
-            // serverlist.xml from UserDir when it is created; a list moved in afterwards would not
-            // be seen in this run.
-            CopyServerlistToUserDirIfNewer(SearchNewestServerlistXmlInUserDirSubDirectories(UserDir!));
 
             if (args != null)
             {

@@ -45,6 +45,19 @@ public class LaunchTests
     }
 
     [Fact]
+    public void ServerListFromASubfolderIsMovedUpAndLaunchedInTheSameStart()
+    {
+        string home = TestEnvironment.NewFolder();
+        string oldDir = Directory.CreateDirectory(Path.Combine(home, ".config", "WebLauncher", "WebLauncher", "0.9")).FullName;
+        File.WriteAllText(Path.Combine(oldDir, "serverlist.xml"), $"<servers><server id=\"1\"><name>old</name><url>{TestEnvironment.ServerUrl}</url><launcherName>launcher</launcherName></server></servers>");
+
+        string[] lines = Lines(TestEnvironment.RunProgram(home));
+
+        Assert.Equal(TestEnvironment.ServerUrl, lines.Last());
+        Assert.False(File.Exists(Path.Combine(oldDir, "serverlist.xml")));
+    }
+
+    [Fact]
     public void LauncherConfigNeedsItsRootAndEveryElement()
     {
         string folder = TestEnvironment.NewFolder();

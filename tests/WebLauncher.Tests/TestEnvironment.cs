@@ -131,6 +131,11 @@ internal static class TestEnvironment
         startInfo.EnvironmentVariables.Remove("XDG_DATA_HOME");
         startInfo.EnvironmentVariables["PATH"] = Path.Combine(Root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH");
         using Process process = Process.Start(startInfo)!;
+        // A window that waits for the user (such as the server prompt) ends the run after a minute.
+        if (!process.WaitForExit(60000))
+        {
+            process.Kill();
+        }
         string output = process.StandardOutput.ReadToEnd();
         process.WaitForExit();
         return output;
