@@ -109,10 +109,10 @@ namespace WebLauncher
                 switch (args[i])
                 {
                     case USE_SYSTEM_PROXIES:
-                        UseSystemProxies = Convert.ToBoolean(args[++i]);
+                        UseSystemProxies = Convert.ToBoolean(args.ElementAtOrDefault(++i));
                         break;
                     case HTTP_PROXY_HOST:
-                        ProxyHostUrl = args[++i];
+                        ProxyHostUrl = args.ElementAtOrDefault(++i);
                         break;
                     case HTTPS_PROXY_HOST:
                         // The HTTPS host and port tokens only switch on UseSsl and skip their
@@ -125,22 +125,25 @@ namespace WebLauncher
                         i++;
                         break;
                     case HTTP_PROXY_PORT:
-                        ProxyPort = args[++i];
+                        ProxyPort = args.ElementAtOrDefault(++i);
                         break;
                     case PROXY_USER:
-                        ProxyUser = args[++i];
+                        ProxyUser = args.ElementAtOrDefault(++i);
                         break;
                     case PROXY_PASSWORD:
-                        ProxyPassword = args[++i];
+                        ProxyPassword = args.ElementAtOrDefault(++i);
                         break;
                     case JAVAX_NET_SSL_TRUST_STORE:
-                        SslTrustStore = args[++i];
+                        SslTrustStore = args.ElementAtOrDefault(++i);
+                        break;
+                    case VALIDATE_URL:
+                        ValidateUrl = Convert.ToBoolean(args.ElementAtOrDefault(++i));
                         break;
                     case CONSOLE:
                         Console = true;
                         break;
                     case LANGUAGE:
-                        Language = args[++i];
+                        Language = args.ElementAtOrDefault(++i);
                         break;
                     default:
                         // Unknown tokens are rejoined: "-" starts a new option after a space, and
@@ -427,7 +430,7 @@ namespace WebLauncher
                         if (iVers == String.Empty || bDate == String.Empty)
                             continue;
                         // Only the first ten characters of the date line are shown.
-                        var item = "Launcher-Build " + iVers + " vom " + bDate.Remove(10);
+                        var item = "Launcher-Build " + iVers + " vom " + bDate.Substring(0, Math.Min(10, bDate.Length));
                         this.LauncherVersions.Add(item);
                         _LauncherVersions.Add(folder.FullName);
                     }

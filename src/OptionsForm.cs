@@ -62,6 +62,7 @@ namespace WebLauncher
         private Label lblOptionsPath;
         private Button btnCheckUpdate;
         private CheckBox cbxValidateUrl;
+        private ToolTip? passwordWarningTip;
         private Button btnOpenLog;
 
         public OptionsForm()
@@ -322,7 +323,7 @@ namespace WebLauncher
 
         private void BtnOpenJavaPath_Click(object sender, EventArgs e)
         {
-            Process OpenPathProcess = new();
+            using Process OpenPathProcess = new();
             OpenPathProcess.StartInfo.FileName = "explorer.exe";
             OpenPathProcess.StartInfo.Arguments = Options.Instance.JAVA_PATH;
             OpenPathProcess.Start();
@@ -330,7 +331,7 @@ namespace WebLauncher
 
         private void BtnOpenLauncherPath_Click(object sender, EventArgs e)
         {
-            Process OpenPathProcess = new();
+            using Process OpenPathProcess = new();
             OpenPathProcess.StartInfo.FileName = "explorer.exe";
             OpenPathProcess.StartInfo.Arguments = Options.Instance.LAUNCHER_PATH;
             OpenPathProcess.Start();
@@ -338,7 +339,7 @@ namespace WebLauncher
 
         private void BtnOpenServerListPath_Click(object sender, EventArgs e)
         {
-            Process OpenPathProcess = new();
+            using Process OpenPathProcess = new();
             OpenPathProcess.StartInfo.FileName = "explorer.exe";
             OpenPathProcess.StartInfo.Arguments = Program.UserDir;
             OpenPathProcess.Start();
@@ -346,8 +347,8 @@ namespace WebLauncher
 
         private void PbPasswordWarning_MouseHover(object sender, EventArgs e)
         {
-            ToolTip tip = new();
-            tip.SetToolTip(pbPasswordWarning, Launcher.ResourceManager.GetString("PasswortStoredUnencrypted"));
+            passwordWarningTip ??= new();
+            passwordWarningTip.SetToolTip(pbPasswordWarning, Launcher.ResourceManager.GetString("PasswortStoredUnencrypted"));
         }
 
         private void PbGerman_Click(object sender, EventArgs e)

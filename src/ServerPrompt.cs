@@ -60,11 +60,16 @@ public class ServerPrompt : Form
         {
             txtLauncher.Text = "launcher";
         }
+        else
+        {
+            txtLauncher.Text = launcherName;
+        }
     }
 
     private void BtnOptions_Click(object sender, EventArgs e)
     {
-        new OptionsForm().ShowDialog();
+        using var optionsForm = new OptionsForm();
+        optionsForm.ShowDialog();
     }
 
     protected override void Dispose(bool disposing)

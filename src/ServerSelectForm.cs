@@ -62,7 +62,8 @@ public class ServerSelectForm : Form
 
     private void BtnOptions_Click(object sender, EventArgs e)
     {
-        new OptionsForm().ShowDialog();
+        using var optionsForm = new OptionsForm();
+        optionsForm.ShowDialog();
     }
 
     private void ServerSelectForm_Load(object sender, EventArgs e)

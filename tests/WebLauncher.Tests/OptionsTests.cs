@@ -91,6 +91,32 @@ public class OptionsTests
     }
 
     [Fact]
+    public void MigrationKeepsValidationAndAcceptsAnEmptyLastValue()
+    {
+        Options migrated = ReadBack();
+        migrated.OtherOptions = string.Empty;
+        typeof(Options).GetMethod("ExtractOptionsFromEnvironmentVariable", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(migrated, new object[] { "-Dveda.net.validateUrl=true -Dhttp.proxyPassword=" });
+        typeof(Options).GetMethod("SaveOptionsToFileFromMigatrion", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(migrated, new object[] { OptionsFile });
+
+        Assert.True(ReadBack().ValidateUrl);
+    }
+
+    [Fact]
+    public void LauncherVersionWithAShortDateLineIsListed()
+    {
+        string folder = Directory.CreateDirectory(Path.Combine(Options.Instance.LAUNCHER_PATH, "app-short")).FullName;
+        File.WriteAllLines(Path.Combine(folder, "1.version"), new[] { "2024", "1.0" });
+        try
+        {
+            Assert.Contains("Launcher-Build 1.0 vom 2024", ReadBack().LauncherVersions);
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
     public void ArgumentStringLeavesOutProxyWhenSystemProxiesAreUsed()
     {
         Options.SaveOptionsToFile(OptionsFile);

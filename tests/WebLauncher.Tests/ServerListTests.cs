@@ -89,6 +89,15 @@ public class ServerListTests
     }
 
     [Fact]
+    public void ServerPromptKeepsAPresetLauncherName()
+    {
+        using var prompt = new ServerPrompt { launcherName = "preset" };
+        prompt.Show();
+        ((Button)prompt.Controls["btnExecute"]).PerformClick();
+        Assert.Equal("preset", prompt.launcherName);
+    }
+
+    [Fact]
     public void AutomaticUpdateCheckIsQuietWhenCurrentAndLogsErrors()
     {
         list.Add(TestEnvironment.ServerUrl, "launcher", "stub");
